@@ -1,0 +1,43 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using ITLEFileSpec;
+
+namespace TLEFileSymeLia
+{
+    public class RecmdApplicationSettingsContainer : IFileSpec
+    {
+        public RecmdApplicationSettingsContainer()
+        {
+            TaggedLines = new List<int>();
+            DataList = new BindingList<RecmdApplicationSettingsContainerData>();
+
+            // Recognition needs this exact column order apart from letter case; UTCTimestamp comes
+            // last here.
+            ExpectedHeaders = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
+            {
+                "ValueName,BatchKeyPath,ValueType,BatchValueName,Value,Notes,UTCTimestamp"
+            };
+        }
+
+        public string Author => "Jamie Sample";
+
+        public string FileDescription => "CSV generated from RECmd for the ApplicationSettingsContainer registry plugin";
+
+        public HashSet<string> ExpectedHeaders { get; }
+
+        public IBindingList DataList { get; }
+
+        public List<int> TaggedLines { get; set; }
+
+        public string InternalGuid => "0381eccf-d804-435f-9404-8a50cc5f161d";
+
+        public void ProcessFile(string filename)
+        {
+            // Only UTCTimestamp gets the lenient converter; every other column is read as it
+            // stands.
+            TLEFilePlugins.Shared.CsvLoader.Load<RecmdApplicationSettingsContainerData>(filename, DataList, TaggedLines,
+                map => map.Map(t => t.UTCTimestamp).TypeConverter<TLEFilePlugins.Shared.LenientDateTimeConverter>());
+        }
+    }
+}

@@ -1,0 +1,40 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using ITLEFileSpec;
+using TLEFilePlugins.Shared;
+
+namespace TLEFileSymeLia
+{
+	/// <summary>
+	/// Reads the IconLayouts CSV export into DataList. No column needs a custom converter, so
+	/// CsvLoader runs with its default mapping.
+	/// </summary>
+	public class RecmdIconLayouts : IFileSpec
+	{
+		  public RecmdIconLayouts()
+		  {
+		     TaggedLines = new List<int>();
+		     DataList = new BindingList<RecmdIconLayoutsData>();
+
+		     // Matching compares the full header line as one string, ignoring case, so a reordered
+		     // or extra column stops the file from matching.
+		     ExpectedHeaders = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
+		     {
+		           @"Name,BatchKeyPath,BatchValueName"
+                        };
+		  }
+		  public string Author => "Sam Ortega";
+		  public string FileDescription => "CSV generated from RECmd for the IconLayouts registry plugin";
+		  public HashSet<string> ExpectedHeaders { get; }
+
+		  public System.ComponentModel.IBindingList DataList { get; }
+		  public List<int> TaggedLines { get; set; }
+		  public string InternalGuid => "41a951dc-4733-481b-bb77-4ef5857e313a";
+
+		  public void ProcessFile(string filename)
+		  {
+		     CsvLoader.Load<RecmdIconLayoutsData>(filename, DataList, TaggedLines);
+        }
+	}
+}

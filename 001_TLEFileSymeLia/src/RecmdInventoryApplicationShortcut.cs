@@ -1,0 +1,45 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using ITLEFileSpec;
+using TLEFilePlugins.Shared;
+
+namespace TLEFileSymeLia
+{
+	/// <summary>
+	/// Reads the InventoryApplicationShortcut CSV export into DataList, with Timestamp parsed
+	/// leniently.
+	/// </summary>
+	public class RecmdInventoryApplicationShortcut : IFileSpec
+	{
+		  public RecmdInventoryApplicationShortcut()
+		  {
+		     TaggedLines = new List<int>();
+		     DataList = new BindingList<RecmdInventoryApplicationShortcutData>();
+
+		     // The full four-column header line is one set entry. A file matches only when its
+		     // header equals it, ignoring case.
+		     ExpectedHeaders = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
+		     {
+		           @"Timestamp,BatchKeyPath,Path,BatchValueName"
+                        };
+		  }
+		  public string Author => "Sam Ortega";
+		  public string FileDescription => "CSV generated from RECmd for the InventoryApplicationShortcut registry plugin";
+		  public HashSet<string> ExpectedHeaders { get; }
+
+		  public System.ComponentModel.IBindingList DataList { get; }
+		  public List<int> TaggedLines { get; set; }
+		  public string InternalGuid => "f2108427-dc33-4e73-948a-71123b58f05b";
+
+		  public void ProcessFile(string filename)
+		  {
+		     CsvLoader.Load<RecmdInventoryApplicationShortcutData>(filename, DataList, TaggedLines, map =>
+		     {
+		           // The lenient converter lets rows with a malformed Timestamp load without
+		           // breaking the rest of the file.
+		           map.Map(t => t.Timestamp).TypeConverter<LenientDateTimeConverter>();
+		     });
+        }
+	}
+}

@@ -1,0 +1,42 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using CsvHelper.Configuration;
+using ITLEFileSpec;
+using TLEFilePlugins.Shared;
+
+namespace TLEFileSymeLia
+{
+    /// <summary>
+    /// Recognises the RECmd Mare CSV export by its header row and loads its rows as typed records.
+    /// </summary>
+    public class RecmdMare : IFileSpec
+    {
+        public RecmdMare() 
+        {
+            TaggedLines = new List<int>();
+            DataList = new BindingList<RecmdMareData>();  
+            // One entry holding the full header row; matching ignores case but column order and
+            // spelling must agree exactly.
+            ExpectedHeaders = new HashSet<string>(StringComparer.OrdinalIgnoreCase) { @"Unknown,BatchKeyPath,Path,BatchValueName" }; 
+        }
+                
+        public string Author => @"Sample Author";
+
+        public string FileDescription => @"CSV generated from RECmd for the Mare registry plugin";
+
+        public HashSet<string> ExpectedHeaders { get; }
+        
+        public IBindingList DataList { get; }
+        
+        public List<int> TaggedLines { get; set; }
+        
+        public string InternalGuid => @"82b07beb-cdc4-43f1-9a69-ed72883982c3";
+
+        public void ProcessFile(string filename)
+        {
+		    // No date columns here, so the default mapping is used without overrides.
+		    CsvLoader.Load<RecmdMareData>(filename, DataList, TaggedLines);
+        }
+    }
+}
