@@ -6,6 +6,36 @@ using ITLEFileSpec;
 
 namespace TLEFileSymeLia
 {
+    /// <summary>
+    /// One row of the AppPaths export. Property names match the header columns.
+    /// </summary>
+    public class RecmdAppPathsData : IFileSpecData
+    {
+        public DateTime? Timestamp { get; set; }
+
+        public string BatchKeyPath { get; set; }
+
+        public string FileName { get; set; }
+
+        public string BatchValueName { get; set; }
+
+        public string Path1 { get; set; }
+
+        public string Path2 { get; set; }
+
+        /// <summary>
+        /// Line and Tag are not CSV columns, so ToString leaves them out.
+        /// </summary>
+        public int Line { get; set; }
+
+        public bool Tag { get; set; }
+
+        public override string ToString()
+        {
+            return $"{Timestamp} {BatchKeyPath} {FileName} {BatchValueName} {Path1} {Path2}";
+        }
+    }
+
     public class RecmdAppPaths : IFileSpec
     {
         public RecmdAppPaths()

@@ -5,6 +5,38 @@ using ITLEFileSpec;
 
 namespace TLEFileSymeLia
 {
+    /// <summary>
+    /// One row of the ApplicationSettingsContainer export. Property names match the header columns.
+    /// </summary>
+    public class RecmdApplicationSettingsContainerData : IFileSpecData
+    {
+        public string ValueName { get; set; }
+
+        public string BatchKeyPath { get; set; }
+
+        public string ValueType { get; set; }
+
+        public string BatchValueName { get; set; }
+
+        public string Value { get; set; }
+
+        public string Notes { get; set; }
+
+        public DateTime? UTCTimestamp { get; set; }
+
+        /// <summary>
+        /// Line and Tag are not CSV columns, so ToString leaves them out.
+        /// </summary>
+        public int Line { get; set; }
+
+        public bool Tag { get; set; }
+
+        public override string ToString()
+        {
+            return $"{ValueName} {BatchKeyPath} {ValueType} {BatchValueName} {Value} {Notes} {UTCTimestamp}";
+        }
+    }
+
     public class RecmdApplicationSettingsContainer : IFileSpec
     {
         public RecmdApplicationSettingsContainer()

@@ -5,6 +5,32 @@ using ITLEFileSpec;
 
 namespace TLEFileSymeLia
 {
+    /// <summary>
+    /// One row of the Ares export. Property names match the header columns.
+    /// </summary>
+    public class RecmdAresData : IFileSpecData
+    {
+        public string PropertyName { get; set; }
+
+        public string BatchKeyPath { get; set; }
+
+        public string PropertyValue { get; set; }
+
+        public string BatchValueName { get; set; }
+
+        /// <summary>
+        /// Line and Tag are not CSV columns, so ToString leaves them out.
+        /// </summary>
+        public int Line { get; set; }
+
+        public bool Tag { get; set; }
+
+        public override string ToString()
+        {
+            return $"{PropertyName} {BatchKeyPath} {PropertyValue} {BatchValueName}";
+        }
+    }
+
     public class RecmdAres : IFileSpec
     {
         public RecmdAres()

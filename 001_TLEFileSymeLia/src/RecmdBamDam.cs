@@ -6,6 +6,32 @@ using ITLEFileSpec;
 
 namespace TLEFileSymeLia
 {
+    /// <summary>
+    /// One row of the BamDam export. Property names match the header columns.
+    /// </summary>
+    public class RecmdBamDamData : IFileSpecData
+    {
+        public string Program { get; set; }
+
+        public string BatchKeyPath { get; set; }
+
+        public DateTime? ExecutionTime { get; set; }
+
+        public string BatchValueName { get; set; }
+
+        /// <summary>
+        /// Line and Tag are not CSV columns, so ToString leaves them out.
+        /// </summary>
+        public int Line { get; set; }
+
+        public bool Tag { get; set; }
+
+        public override string ToString()
+        {
+            return $"{Program} {BatchKeyPath} {ExecutionTime} {BatchValueName}";
+        }
+    }
+
     public class RecmdBamDam : IFileSpec
     {
         public RecmdBamDam()

@@ -5,6 +5,34 @@ using ITLEFileSpec;
 
 namespace TLEFileSymeLia
 {
+    /// <summary>
+    /// One row of the BluetoothBthPort export. Property names match the header columns.
+    /// </summary>
+    public class RecmdBluetoothBthPortData : IFileSpecData
+    {
+        public string Name { get; set; }
+
+        public string BatchKeyPath { get; set; }
+
+        public string Address { get; set; }
+
+        public string BatchValueName { get; set; }
+
+        public DateTime? LastSeen { get; set; }
+
+        /// <summary>
+        /// Line and Tag are not CSV columns, so ToString leaves them out.
+        /// </summary>
+        public int Line { get; set; }
+
+        public bool Tag { get; set; }
+
+        public override string ToString()
+        {
+            return $"{Name} {BatchKeyPath} {Address} {BatchValueName} {LastSeen}";
+        }
+    }
+
     public class RecmdBluetoothBthPort : IFileSpec
     {
         public RecmdBluetoothBthPort()

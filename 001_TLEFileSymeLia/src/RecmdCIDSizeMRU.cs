@@ -5,6 +5,34 @@ using ITLEFileSpec;
 
 namespace TLEFileSymeLia
 {
+    /// <summary>
+    /// One row of the CIDSizeMRU export. Property names match the header columns.
+    /// </summary>
+    public class RecmdCIDSizeMRUData : IFileSpecData
+    {
+        public string Executable { get; set; }
+
+        public string BatchKeyPath { get; set; }
+
+        public string MRUPosition { get; set; }
+
+        public string BatchValueName { get; set; }
+
+        public DateTime? OpenedOn { get; set; }
+
+        /// <summary>
+        /// Line and Tag are not CSV columns, so ToString leaves them out.
+        /// </summary>
+        public int Line { get; set; }
+
+        public bool Tag { get; set; }
+
+        public override string ToString()
+        {
+            return $"{Executable} {BatchKeyPath} {MRUPosition} {BatchValueName} {OpenedOn}";
+        }
+    }
+
     public class RecmdCIDSizeMRU : IFileSpec
     {
         public RecmdCIDSizeMRU()

@@ -5,6 +5,38 @@ using ITLEFileSpec;
 
 namespace TLEFileSymeLia
 {
+    /// <summary>
+    /// One row of the DeviceClasses export. Property names match the header columns.
+    /// </summary>
+    public class RecmdDeviceClassesData : IFileSpecData
+    {
+        public DateTime? Timestamp { get; set; }
+
+        public string BatchKeyPath { get; set; }
+
+        public string GuidFolder { get; set; }
+
+        public string BatchValueName { get; set; }
+
+        public string Type { get; set; }
+
+        public string Name { get; set; }
+
+        public string SerialNumber { get; set; }
+
+        /// <summary>
+        /// Line and Tag are not CSV columns, so ToString leaves them out.
+        /// </summary>
+        public int Line { get; set; }
+
+        public bool Tag { get; set; }
+
+        public override string ToString()
+        {
+            return $"{Timestamp} {BatchKeyPath} {GuidFolder} {BatchValueName} {Type} {Name} {SerialNumber}";
+        }
+    }
+
     public class RecmdDeviceClasses : IFileSpec
     {
         public RecmdDeviceClasses()

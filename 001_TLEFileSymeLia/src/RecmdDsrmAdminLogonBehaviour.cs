@@ -5,6 +5,36 @@ using ITLEFileSpec;
 
 namespace TLEFileSymeLia
 {
+    /// <summary>
+    /// One row of the DsrmAdminLogonBehaviour export. Property names match the header columns.
+    /// </summary>
+    public class RecmdDsrmAdminLogonBehaviourData : IFileSpecData
+    {
+        public string ValueName { get; set; }
+
+        public string BatchKeyPath { get; set; }
+
+        public string ValueData { get; set; }
+
+        public string BatchValueName { get; set; }
+
+        public DateTime? LastWriteTime { get; set; }
+
+        public string PersistenceDetection { get; set; }
+
+        /// <summary>
+        /// Line and Tag are not CSV columns, so ToString leaves them out.
+        /// </summary>
+        public int Line { get; set; }
+
+        public bool Tag { get; set; }
+
+        public override string ToString()
+        {
+            return $"{ValueName} {BatchKeyPath} {ValueData} {BatchValueName} {LastWriteTime} {PersistenceDetection}";
+        }
+    }
+
     public class RecmdDsrmAdminLogonBehaviour : IFileSpec
     {
         public RecmdDsrmAdminLogonBehaviour()

@@ -7,6 +7,27 @@ using TLEFilePlugins.Shared;
 namespace TLEFileSymeLia
 {
 	/// <summary>
+	/// One FirstFolder row. The property names match the header columns; Line and Tag are not
+	/// columns.
+	/// </summary>
+	public class RecmdFirstFolderData : IFileSpecData
+	{
+		  public string Executable { get; set; }
+		  public string BatchKeyPath { get; set; }
+		  public string FolderName { get; set; }
+		  public string BatchValueName { get; set; }
+		  public string MRUPosition { get; set; }
+		  public DateTime? OpenedOn { get; set; }
+		  public int Line { get; set; }
+		  public bool Tag { get; set; }
+
+		  public override string ToString()
+		  {
+		     return $"{Executable} {BatchKeyPath} {FolderName} {BatchValueName} {MRUPosition} {OpenedOn}";
+		  }
+	}
+
+	/// <summary>
 	/// Reads the FirstFolder CSV export into DataList, one row object per record, with only the
 	/// OpenedOn column given a lenient date converter.
 	/// </summary>

@@ -7,6 +7,24 @@ using TLEFilePlugins.Shared;
 namespace TLEFileSymeLia
 {
 	/// <summary>
+	/// One IconLayouts row. The property names match the header columns; Line and Tag are not
+	/// columns.
+	/// </summary>
+	public class RecmdIconLayoutsData : IFileSpecData
+	{
+		  public string Name { get; set; }
+		  public string BatchKeyPath { get; set; }
+		  public string BatchValueName { get; set; }
+		  public int Line { get; set; }
+		  public bool Tag { get; set; }
+
+		  public override string ToString()
+		  {
+		     return $"{Name} {BatchKeyPath} {BatchValueName}";
+		  }
+	}
+
+	/// <summary>
 	/// Reads the IconLayouts CSV export into DataList. No column needs a custom converter, so
 	/// CsvLoader runs with its default mapping.
 	/// </summary>

@@ -7,6 +7,30 @@ using TLEFilePlugins.Shared;
 namespace TLEFileSymeLia
 {
 	/// <summary>
+	/// One InventoryApplication row. The property names match the header columns; Line and Tag are not
+	/// columns.
+	/// </summary>
+	public class RecmdInventoryApplicationData : IFileSpecData
+	{
+		  public DateTime? Timestamp { get; set; }
+		  public string BatchKeyPath { get; set; }
+		  public string Name { get; set; }
+		  public string BatchValueName { get; set; }
+		  public string Version { get; set; }
+		  public string Publisher { get; set; }
+		  public string Source { get; set; }
+		  public string RootDirPath { get; set; }
+		  public string UninstallString { get; set; }
+		  public int Line { get; set; }
+		  public bool Tag { get; set; }
+
+		  public override string ToString()
+		  {
+		     return $"{Timestamp} {BatchKeyPath} {Name} {BatchValueName} {Version} {Publisher} {Source} {RootDirPath} {UninstallString}";
+		  }
+	}
+
+	/// <summary>
 	/// Reads the InventoryApplication CSV export into DataList, with the Timestamp column parsed
 	/// leniently.
 	/// </summary>

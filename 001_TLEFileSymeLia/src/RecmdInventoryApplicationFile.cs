@@ -7,6 +7,30 @@ using TLEFilePlugins.Shared;
 namespace TLEFileSymeLia
 {
 	/// <summary>
+	/// One InventoryApplicationFile row. The property names match the header columns; Line and Tag are not
+	/// columns.
+	/// </summary>
+	public class RecmdInventoryApplicationFileData : IFileSpecData
+	{
+		  public DateTime? Timestamp { get; set; }
+		  public string BatchKeyPath { get; set; }
+		  public string Path { get; set; }
+		  public string BatchValueName { get; set; }
+		  public string Name { get; set; }
+		  public string ProductName { get; set; }
+		  public string Publisher { get; set; }
+		  public string Version { get; set; }
+		  public string SHA1 { get; set; }
+		  public int Line { get; set; }
+		  public bool Tag { get; set; }
+
+		  public override string ToString()
+		  {
+		     return $"{Timestamp} {BatchKeyPath} {Path} {BatchValueName} {Name} {ProductName} {Publisher} {Version} {SHA1}";
+		  }
+	}
+
+	/// <summary>
 	/// Reads the InventoryApplicationFile CSV export into DataList, with Timestamp parsed
 	/// leniently.
 	/// </summary>

@@ -7,6 +7,25 @@ using TLEFilePlugins.Shared;
 namespace TLEFileSymeLia
 {
 	/// <summary>
+	/// One InventoryApplicationShortcut row. The property names match the header columns; Line and Tag are not
+	/// columns.
+	/// </summary>
+	public class RecmdInventoryApplicationShortcutData : IFileSpecData
+	{
+		  public DateTime? Timestamp { get; set; }
+		  public string BatchKeyPath { get; set; }
+		  public string Path { get; set; }
+		  public string BatchValueName { get; set; }
+		  public int Line { get; set; }
+		  public bool Tag { get; set; }
+
+		  public override string ToString()
+		  {
+		     return $"{Timestamp} {BatchKeyPath} {Path} {BatchValueName}";
+		  }
+	}
+
+	/// <summary>
 	/// Reads the InventoryApplicationShortcut CSV export into DataList, with Timestamp parsed
 	/// leniently.
 	/// </summary>

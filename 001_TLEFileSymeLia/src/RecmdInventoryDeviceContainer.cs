@@ -7,6 +7,30 @@ using TLEFilePlugins.Shared;
 namespace TLEFileSymeLia
 {
 	/// <summary>
+	/// One InventoryDeviceContainer row. The property names match the header columns; Line and Tag are not
+	/// columns.
+	/// </summary>
+	public class RecmdInventoryDeviceContainerData : IFileSpecData
+	{
+		  public DateTime? Timestamp { get; set; }
+		  public string BatchKeyPath { get; set; }
+		  public string ModelName { get; set; }
+		  public string BatchValueName { get; set; }
+		  public string FriendlyName { get; set; }
+		  public string ModelNumber { get; set; }
+		  public string Manufacturer { get; set; }
+		  public string PrimaryCategory { get; set; }
+		  public string ModelID { get; set; }
+		  public int Line { get; set; }
+		  public bool Tag { get; set; }
+
+		  public override string ToString()
+		  {
+		     return $"{Timestamp} {BatchKeyPath} {ModelName} {BatchValueName} {FriendlyName} {ModelNumber} {Manufacturer} {PrimaryCategory} {ModelID}";
+		  }
+	}
+
+	/// <summary>
 	/// Reads the InventoryDeviceContainer CSV export into DataList, with Timestamp parsed
 	/// leniently.
 	/// </summary>

@@ -7,6 +7,30 @@ using TLEFilePlugins.Shared;
 namespace TLEFileSymeLia
 {
 	/// <summary>
+	/// One InventoryDevicePnp row. The property names match the header columns; Line and Tag are not
+	/// columns.
+	/// </summary>
+	public class RecmdInventoryDevicePnpData : IFileSpecData
+	{
+		  public DateTime? Timestamp { get; set; }
+		  public string BatchKeyPath { get; set; }
+		  public string Model { get; set; }
+		  public string BatchValueName { get; set; }
+		  public string Manufacturer { get; set; }
+		  public string Description { get; set; }
+		  public DateTime? InstallDate { get; set; }
+		  public string ParentID { get; set; }
+		  public string MatchingID { get; set; }
+		  public int Line { get; set; }
+		  public bool Tag { get; set; }
+
+		  public override string ToString()
+		  {
+		     return $"{Timestamp} {BatchKeyPath} {Model} {BatchValueName} {Manufacturer} {Description} {InstallDate} {ParentID} {MatchingID}";
+		  }
+	}
+
+	/// <summary>
 	/// Reads the InventoryDevicePnp CSV export into DataList. Only Timestamp is parsed leniently.
 	/// </summary>
 	public class RecmdInventoryDevicePnp : IFileSpec

@@ -7,6 +7,32 @@ using TLEFilePlugins.Shared;
 namespace TLEFileSymeLia
 {
 	/// <summary>
+	/// One InventoryDriverBinary row. The property names match the header columns; Line and Tag are not
+	/// columns.
+	/// </summary>
+	public class RecmdInventoryDriverBinaryData : IFileSpecData
+	{
+		  public DateTime? Timestamp { get; set; }
+		  public string BatchKeyPath { get; set; }
+		  public DateTime? DriverLastWriteTime { get; set; }
+		  public string BatchValueName { get; set; }
+		  public string DriverCompany { get; set; }
+		  public string Product { get; set; }
+		  public string ProductVersion { get; set; }
+		  public string DriverName { get; set; }
+		  public string DriverVersion { get; set; }
+		  public string Path { get; set; }
+		  public string SHA1 { get; set; }
+		  public int Line { get; set; }
+		  public bool Tag { get; set; }
+
+		  public override string ToString()
+		  {
+		     return $"{Timestamp} {BatchKeyPath} {DriverLastWriteTime} {BatchValueName} {DriverCompany} {Product} {ProductVersion} {DriverName} {DriverVersion} {Path} {SHA1}";
+		  }
+	}
+
+	/// <summary>
 	/// Reads the InventoryDriverBinary CSV export into DataList. Only Timestamp is parsed
 	/// leniently.
 	/// </summary>

@@ -7,6 +7,25 @@ using TLEFilePlugins.Shared;
 namespace TLEFileSymeLia
 {
 	/// <summary>
+	/// One JumplistData row. The property names match the header columns; Line and Tag are not
+	/// columns.
+	/// </summary>
+	public class RecmdJumplistDataData : IFileSpecData
+	{
+		  public string JumpListName { get; set; }
+		  public string BatchKeyPath { get; set; }
+		  public DateTime? ExecutedOn { get; set; }
+		  public string BatchValueName { get; set; }
+		  public int Line { get; set; }
+		  public bool Tag { get; set; }
+
+		  public override string ToString()
+		  {
+		     return $"{JumpListName} {BatchKeyPath} {ExecutedOn} {BatchValueName}";
+		  }
+	}
+
+	/// <summary>
 	/// Reads the JumplistData CSV export into DataList, with ExecutedOn parsed leniently.
 	/// </summary>
 	public class RecmdJumplistData : IFileSpec

@@ -7,6 +7,28 @@ using TLEFilePlugins.Shared;
 namespace TLEFileSymeLia
 {
 	/// <summary>
+	/// One LastVisitedMRU row. The property names match the header columns; Line and Tag are not
+	/// columns.
+	/// </summary>
+	public class RecmdLastVisitedMRUData : IFileSpecData
+	{
+		  public string ValueName { get; set; }
+		  public string BatchKeyPath { get; set; }
+		  public string MruPosition { get; set; }
+		  public string BatchValueName { get; set; }
+		  public string Executable { get; set; }
+		  public string Directory { get; set; }
+		  public DateTime? OpenedOn { get; set; }
+		  public int Line { get; set; }
+		  public bool Tag { get; set; }
+
+		  public override string ToString()
+		  {
+		     return $"{ValueName} {BatchKeyPath} {MruPosition} {BatchValueName} {Executable} {Directory} {OpenedOn}";
+		  }
+	}
+
+	/// <summary>
 	/// Reads the LastVisitedMRU CSV export into DataList, with OpenedOn parsed leniently.
 	/// </summary>
 	public class RecmdLastVisitedMRU : IFileSpec

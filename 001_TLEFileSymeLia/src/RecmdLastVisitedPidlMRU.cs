@@ -8,6 +8,30 @@ using TLEFilePlugins.Shared;
 namespace TLEFileSymeLia
 {
     /// <summary>
+    /// One row of the RECmd LastVisitedPidlMRU export; Line and Tag hold the row number and the user's
+    /// tag.
+    /// </summary>
+    public class RecmdLastVisitedPidlMRUData : IFileSpecData
+    {
+        public string ValueName { get; set; }
+        public string BatchKeyPath { get; set; }
+        public string MruPosition { get; set; }
+        public string BatchValueName { get; set; }
+        public string Executable { get; set; }
+        public string AbsolutePath { get; set; }
+        public DateTime? OpenedOn { get; set; }
+        public string Details { get; set; }
+        public int Line { get; set; }
+        public bool Tag { get; set; }
+
+        public override string ToString()
+        {
+            // Joins the CSV columns with spaces, leaving out Line and Tag.
+            return $"{ValueName} {BatchKeyPath} {MruPosition} {BatchValueName} {Executable} {AbsolutePath} {OpenedOn} {Details}";
+        }
+    }
+
+    /// <summary>
     /// Recognises the RECmd LastVisitedPidlMRU CSV export by its header row and loads each row into
     /// a typed record the viewer can tag.
     /// </summary>

@@ -8,6 +8,26 @@ using TLEFilePlugins.Shared;
 namespace TLEFileSymeLia
 {
     /// <summary>
+    /// One row of the RECmd MountedDevices export; Line and Tag hold the row number and the user's
+    /// tag.
+    /// </summary>
+    public class RecmdMountedDevicesData : IFileSpecData
+    {
+        public string DeviceName { get; set; }
+        public string BatchKeyPath { get; set; }
+        public string DeviceData { get; set; }
+        public string BatchValueName { get; set; }
+        public int Line { get; set; }
+        public bool Tag { get; set; }
+
+        public override string ToString()
+        {
+            // Joins the CSV columns with spaces, leaving out Line and Tag.
+            return $"{DeviceName} {BatchKeyPath} {DeviceData} {BatchValueName}";
+        }
+    }
+
+    /// <summary>
     /// Recognises the RECmd MountedDevices CSV export by its header row and loads its rows as typed
     /// records.
     /// </summary>

@@ -8,6 +8,30 @@ using TLEFilePlugins.Shared;
 namespace TLEFileSymeLia
 {
     /// <summary>
+    /// One row of the RECmd NetworkAdapters export; Line and Tag hold the row number and the user's
+    /// tag.
+    /// </summary>
+    public class RecmdNetworkAdaptersData : IFileSpecData
+    {
+        public DateTime? Timestamp { get; set; }
+        public string BatchKeyPath { get; set; }
+        public string DriverDesc { get; set; }
+        public string BatchValueName { get; set; }
+        public string DriverDate { get; set; }
+        public string DriverVersion { get; set; }
+        public string ProviderName { get; set; }
+        public string DeviceInstanceid { get; set; }
+        public int Line { get; set; }
+        public bool Tag { get; set; }
+
+        public override string ToString()
+        {
+            // Joins the CSV columns with spaces, leaving out Line and Tag.
+            return $"{Timestamp} {BatchKeyPath} {DriverDesc} {BatchValueName} {DriverDate} {DriverVersion} {ProviderName} {DeviceInstanceid}";
+        }
+    }
+
+    /// <summary>
     /// Recognises the RECmd NetworkAdapters CSV export by its header row and loads its rows as
     /// typed records.
     /// </summary>

@@ -8,6 +8,28 @@ using TLEFilePlugins.Shared;
 namespace TLEFileSymeLia
 {
     /// <summary>
+    /// One row of the RECmd OfficeMRU export; Line and Tag hold the row number and the user's
+    /// tag.
+    /// </summary>
+    public class RecmdOfficeMRUData : IFileSpecData
+    {
+        public string ValueName { get; set; }
+        public string BatchKeyPath { get; set; }
+        public DateTime? LastOpened { get; set; }
+        public string BatchValueName { get; set; }
+        public DateTime? LastClosed { get; set; }
+        public string FileName { get; set; }
+        public int Line { get; set; }
+        public bool Tag { get; set; }
+
+        public override string ToString()
+        {
+            // Joins the CSV columns with spaces, leaving out Line and Tag.
+            return $"{ValueName} {BatchKeyPath} {LastOpened} {BatchValueName} {LastClosed} {FileName}";
+        }
+    }
+
+    /// <summary>
     /// Recognises the RECmd OfficeMRU CSV export by its header row and loads its rows as typed
     /// records.
     /// </summary>

@@ -8,6 +8,29 @@ using TLEFilePlugins.Shared;
 namespace TLEFileSymeLia
 {
     /// <summary>
+    /// One row of the RECmd OpenSaveMRU export; Line and Tag hold the row number and the user's
+    /// tag.
+    /// </summary>
+    public class RecmdOpenSaveMRUData : IFileSpecData
+    {
+        public string Extension { get; set; }
+        public string BatchKeyPath { get; set; }
+        public string ValueName { get; set; }
+        public string BatchValueName { get; set; }
+        public string MruPosition { get; set; }
+        public string Filename { get; set; }
+        public DateTime? OpenedOn { get; set; }
+        public int Line { get; set; }
+        public bool Tag { get; set; }
+
+        public override string ToString()
+        {
+            // Joins the CSV columns with spaces, leaving out Line and Tag.
+            return $"{Extension} {BatchKeyPath} {ValueName} {BatchValueName} {MruPosition} {Filename} {OpenedOn}";
+        }
+    }
+
+    /// <summary>
     /// Recognises the RECmd OpenSaveMRU CSV export by its header row and loads its rows as typed
     /// records.
     /// </summary>

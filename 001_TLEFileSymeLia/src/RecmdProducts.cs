@@ -8,6 +8,33 @@ using TLEFilePlugins.Shared;
 namespace TLEFileSymeLia
 {
     /// <summary>
+    /// One row of the RECmd Products export; Line and Tag hold the row number and the user's
+    /// tag.
+    /// </summary>
+    public class RecmdProductsData : IFileSpecData
+    {
+        public DateTime? Timestamp { get; set; }
+        public string BatchKeyPath { get; set; }
+        public string DisplayName { get; set; }
+        public string BatchValueName { get; set; }
+        public string PackageName { get; set; }
+        public DateTime? InstallDate { get; set; }
+        public string Publisher { get; set; }
+        public string Language { get; set; }
+        public string InstallLocation { get; set; }
+        public string InstallSource { get; set; }
+        public string Comments { get; set; }
+        public int Line { get; set; }
+        public bool Tag { get; set; }
+
+        public override string ToString()
+        {
+            // Joins the CSV columns with spaces, leaving out Line and Tag.
+            return $"{Timestamp} {BatchKeyPath} {DisplayName} {BatchValueName} {PackageName} {InstallDate} {Publisher} {Language} {InstallLocation} {InstallSource} {Comments}";
+        }
+    }
+
+    /// <summary>
     /// Recognises the RECmd Products CSV export by its header row and loads its rows as typed
     /// records.
     /// </summary>

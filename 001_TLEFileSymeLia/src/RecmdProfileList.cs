@@ -8,6 +8,29 @@ using TLEFilePlugins.Shared;
 namespace TLEFileSymeLia
 {
     /// <summary>
+    /// One row of the RECmd ProfileList export; Line and Tag hold the row number and the user's
+    /// tag.
+    /// </summary>
+    public class RecmdProfileListData : IFileSpecData
+    {
+        public DateTime? Timestamp { get; set; }
+        public string BatchKeyPath { get; set; }
+        public string KeyName { get; set; }
+        public string BatchValueName { get; set; }
+        public string ProfileImagePath { get; set; }
+        public DateTime? LastLogonTime { get; set; }
+        public DateTime? LastLogoffTime { get; set; }
+        public int Line { get; set; }
+        public bool Tag { get; set; }
+
+        public override string ToString()
+        {
+            // Joins the CSV columns with spaces, leaving out Line and Tag.
+            return $"{Timestamp} {BatchKeyPath} {KeyName} {BatchValueName} {ProfileImagePath} {LastLogonTime} {LastLogoffTime}";
+        }
+    }
+
+    /// <summary>
     /// Recognises the RECmd ProfileList CSV export by its header row and loads its rows as typed
     /// records.
     /// </summary>

@@ -8,6 +8,27 @@ using TLEFilePlugins.Shared;
 namespace TLEFileSymeLia
 {
     /// <summary>
+    /// One row of the RECmd RADAR export; Line and Tag hold the row number and the user's
+    /// tag.
+    /// </summary>
+    public class RecmdRADARData : IFileSpecData
+    {
+        public string KeyName { get; set; }
+        public string BatchKeyPath { get; set; }
+        public string Filename { get; set; }
+        public string BatchValueName { get; set; }
+        public DateTime? LastDetectionTime { get; set; }
+        public int Line { get; set; }
+        public bool Tag { get; set; }
+
+        public override string ToString()
+        {
+            // Joins the CSV columns with spaces, leaving out Line and Tag.
+            return $"{KeyName} {BatchKeyPath} {Filename} {BatchValueName} {LastDetectionTime}";
+        }
+    }
+
+    /// <summary>
     /// Recognises the RECmd RADAR CSV export by its header row and loads its rows as typed records.
     /// </summary>
     public class RecmdRADAR : IFileSpec

@@ -16,6 +16,41 @@ namespace TLEFileMisc
     #region chainsaw_rasvpn
 
     /// <summary>
+    /// One row of the Chainsaw microsoft_rasvpn_events report, in header order.
+    /// The map fills Timestamp from ParseTime, in UTC.
+    /// </summary>
+    public class ChainsawRasVPNData : IFileSpecData
+    {
+        public DateTime Timestamp { get; set; }
+
+        public string Detections { get; set; }
+
+        public string Path { get; set; }
+
+        public string EventID { get; set; }
+
+        public string Channel { get; set; }
+
+        public string Provider { get; set; }
+
+        public string Computer { get; set; }
+
+        public string Data { get; set; }
+
+        /// <summary>
+        /// Line and Tag are not CSV columns, so ToString leaves them out.
+        /// </summary>
+        public int Line { get; set; }
+
+        public bool Tag { get; set; }
+
+        public override string ToString()
+        {
+            return $"{Timestamp} {Detections} {Path} {EventID} {Channel} {Provider} {Computer} {Data}";
+        }
+    }
+
+    /// <summary>
     /// This is the loader for the Chainsaw microsoft_rasvpn_events report. The column names in the
     /// map below must match the text in ExpectedHeaders.
     /// </summary>
@@ -105,6 +140,47 @@ namespace TLEFileMisc
     #region chainsaw_service_installation
 
     /// <summary>
+    /// One row of the Chainsaw service_installation report, in header order.
+    /// The map fills Timestamp from ParseTime, in UTC.
+    /// </summary>
+    public class ChainsawServiceInstallationData : IFileSpecData
+    {
+        public DateTime Timestamp { get; set; }
+
+        public string Detections { get; set; }
+
+        public string Path { get; set; }
+
+        public string EventID { get; set; }
+
+        public string RecordID { get; set; }
+
+        public string Computer { get; set; }
+
+        public string ServiceName { get; set; }
+
+        public string ServiceFileName { get; set; }
+
+        public string ServiceType { get; set; }
+
+        public string ServiceStartType { get; set; }
+
+        public string ServiceAccount { get; set; }
+
+        /// <summary>
+        /// Line and Tag are not CSV columns, so ToString leaves them out.
+        /// </summary>
+        public int Line { get; set; }
+
+        public bool Tag { get; set; }
+
+        public override string ToString()
+        {
+            return $"{Timestamp} {Detections} {Path} {EventID} {RecordID} {Computer} {ServiceName} {ServiceFileName} {ServiceType} {ServiceStartType} {ServiceAccount}";
+        }
+    }
+
+    /// <summary>
     /// This is the loader for the Chainsaw service_installation report, which has Record ID and the
     /// service fields instead of Channel and Provider.
     /// </summary>
@@ -184,6 +260,57 @@ namespace TLEFileMisc
     #endregion
 
     #region chainsaw_service_tampering
+
+    /// <summary>
+    /// One row of the Chainsaw service_tampering report, in header order.
+    /// The map fills Timestamp from ParseTime, in UTC.
+    /// </summary>
+    public class ChainsawServiceTamperingData : IFileSpecData
+    {
+        public DateTime Timestamp { get; set; }
+
+        public string Detections { get; set; }
+
+        public string Path { get; set; }
+
+        public string EventID { get; set; }
+
+        public string Username { get; set; }
+
+        public string Computer { get; set; }
+
+        public string Command { get; set; }
+
+        public string OldValue { get; set; }
+
+        public string NewValue { get; set; }
+
+        public string Service { get; set; }
+
+        public string OldState { get; set; }
+
+        public string NewState { get; set; }
+
+        public string SID { get; set; }
+
+        public string RecordID { get; set; }
+
+        public string ServiceName { get; set; }
+
+        public string Action { get; set; }
+
+        /// <summary>
+        /// Line and Tag are not CSV columns, so ToString leaves them out.
+        /// </summary>
+        public int Line { get; set; }
+
+        public bool Tag { get; set; }
+
+        public override string ToString()
+        {
+            return $"{Timestamp} {Detections} {Path} {EventID} {Username} {Computer} {Command} {OldValue} {NewValue} {Service} {OldState} {NewState} {SID} {RecordID} {ServiceName} {Action}";
+        }
+    }
 
     /// <summary>
     /// This is the loader for the Chainsaw service_tampering report, which has the widest header in
@@ -282,6 +409,41 @@ namespace TLEFileMisc
     #region chainsaw_applocker
 
     /// <summary>
+    /// One row of the Chainsaw applocker report, in header order.
+    /// The map fills Timestamp from ParseTime, in UTC.
+    /// </summary>
+    public class ChainsawAppLockerData : IFileSpecData
+    {
+        public DateTime Timestamp { get; set; }
+
+        public string Detections { get; set; }
+
+        public string Path { get; set; }
+
+        public string EventID { get; set; }
+
+        public string Channel { get; set; }
+
+        public string Computer { get; set; }
+
+        public string TargetUser { get; set; }
+
+        public string FullFilePath { get; set; }
+
+        /// <summary>
+        /// Line and Tag are not CSV columns, so ToString leaves them out.
+        /// </summary>
+        public int Line { get; set; }
+
+        public bool Tag { get; set; }
+
+        public override string ToString()
+        {
+            return $"{Timestamp} {Detections} {Path} {EventID} {Channel} {Computer} {TargetUser} {FullFilePath}";
+        }
+    }
+
+    /// <summary>
     /// This is the loader for the Chainsaw applocker report. TargetUser and FullFilePath are
     /// written without spaces in the header, matching the property names.
     /// </summary>
@@ -350,6 +512,43 @@ namespace TLEFileMisc
     #endregion
 
     #region chainsaw_defenseevasion
+
+    /// <summary>
+    /// One row of the Chainsaw defense_evasion report, in header order.
+    /// The map fills Timestamp from ParseTime, in UTC.
+    /// </summary>
+    public class ChainsawDefenseEvasionData : IFileSpecData
+    {
+        public DateTime Timestamp { get; set; }
+
+        public string Detections { get; set; }
+
+        public string Path { get; set; }
+
+        public string EventID { get; set; }
+
+        public string RecordID { get; set; }
+
+        public string Computer { get; set; }
+
+        public string ServiceName { get; set; }
+
+        public string OldStartupType { get; set; }
+
+        public string CurrentStartupType { get; set; }
+
+        /// <summary>
+        /// Line and Tag are not CSV columns, so ToString leaves them out.
+        /// </summary>
+        public int Line { get; set; }
+
+        public bool Tag { get; set; }
+
+        public override string ToString()
+        {
+            return $"{Timestamp} {Detections} {Path} {EventID} {RecordID} {Computer} {ServiceName} {OldStartupType} {CurrentStartupType}";
+        }
+    }
 
     /// <summary>
     /// This is the loader for the Chainsaw defense_evasion report, covering service start-type
@@ -425,6 +624,51 @@ namespace TLEFileMisc
     #endregion
 
     #region chainsaw_mft
+
+    /// <summary>
+    /// One row of the Chainsaw mft report, in header order.
+    /// The map fills Timestamp from ParseTime, in UTC.
+    /// </summary>
+    public class ChainsawMFTData : IFileSpecData
+    {
+        public DateTime Timestamp { get; set; }
+
+        public string Detections { get; set; }
+
+        public string Path { get; set; }
+
+        public string FileNamePath { get; set; }
+
+        public DateTime? StandardInfoLastModified0x10 { get; set; }
+
+        public DateTime? StandardInfoLastAccess0x10 { get; set; }
+
+        public DateTime? FileNameCreated0x30 { get; set; }
+
+        public DateTime? FileNameLastModified0x30 { get; set; }
+
+        public DateTime? FileNameLastAccess0x30 { get; set; }
+
+        public long? FileSize { get; set; }
+
+        public bool? Directory { get; set; }
+
+        public bool? Deleted { get; set; }
+
+        public bool? HasAlternateDataStreams { get; set; }
+
+        /// <summary>
+        /// Line and Tag are not CSV columns, so ToString leaves them out.
+        /// </summary>
+        public int Line { get; set; }
+
+        public bool Tag { get; set; }
+
+        public override string ToString()
+        {
+            return $"{Timestamp} {Detections} {Path} {FileNamePath} {StandardInfoLastModified0x10} {StandardInfoLastAccess0x10} {FileNameCreated0x30} {FileNameLastModified0x30} {FileNameLastAccess0x30} {FileSize} {Directory} {Deleted} {HasAlternateDataStreams}";
+        }
+    }
 
     /// <summary>
     /// This is the loader for the Chainsaw mft.csv report. Rows are added to DataList through
