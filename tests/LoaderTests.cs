@@ -7,6 +7,9 @@ using TLEFileSymeLia;
 using Xunit;
 using static TLEFilePlugins.Tests.PluginTests;
 
+// One test sets the machine's time zone for a while, which no other test may see.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace TLEFilePlugins.Tests
 {
     /// <summary>
@@ -31,6 +34,22 @@ namespace TLEFilePlugins.Tests
             Load(spec, spec.ExpectedHeaders.Single() + "\na,b,2022-04-17T10:00:00+02:00,d\na,b,,d\na,b,not a date,d");
             Assert.Equal(new DateTime?[] { new DateTime(2022, 4, 17, 10, 0, 0), null, null },
                 spec.DataList.Cast<RecmdBamDamData>().Select(r => r.ExecutionTime));
+
+            // East of UTC, the first day of year 1 still loads as written.
+            var zone = Environment.GetEnvironmentVariable("TZ");
+            Environment.SetEnvironmentVariable("TZ", "Asia/Tokyo");
+            TimeZoneInfo.ClearCachedData();
+            try
+            {
+                var east = new RecmdBamDam();
+                Load(east, east.ExpectedHeaders.Single() + "\na,b,0001-01-01 00:00:00,d");
+                Assert.Equal(DateTime.MinValue, ((RecmdBamDamData)east.DataList[0]).ExecutionTime);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("TZ", zone);
+                TimeZoneInfo.ClearCachedData();
+            }
         }
 
         [Fact]
